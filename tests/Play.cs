@@ -15,6 +15,7 @@ public abstract class Play : IDisposable {
 
 	protected Play() {
 		Console.SetOut(output);
+		Environment.SetEnvironmentVariable("WWW_SERVER", "127.0.0.1:1");
 		Host.Reset(dataPath);
 	}
 
