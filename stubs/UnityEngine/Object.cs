@@ -14,14 +14,14 @@ namespace UnityEngine {
 			if(go != null) Host.destroying.Add(go);
 		}
 
-		internal static object Call(object target, string method, params object[] args) {
+		// Calls the method, private too, if the target's type has it with that many parameters.
+		internal static void Call(object target, string method, params object[] args) {
 			MethodInfo info = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if(info == null || info.GetParameters().Length != args.Length) return null;
+			if(info == null || info.GetParameters().Length != args.Length) return;
 			try {
-				return info.Invoke(target, args);
+				info.Invoke(target, args);
 			} catch(TargetInvocationException e) {
 				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-				return null;
 			}
 		}
 	}
