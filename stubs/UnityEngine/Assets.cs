@@ -8,9 +8,18 @@ using System.Text;
 using System.Text.Json;
 
 namespace UnityEngine {
-	// Reads Unity's Resources folder (the game's src/Resources, copied beside the program).
+	// Reads Unity's Resources folder (the game's src/Resources, copied beside the program); as in
+	// Unity, a path loads one object, which later loads return.
 	public static class Resources {
+		private static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+
 		public static Object Load(string path) {
+			Object asset;
+			if(!loaded.TryGetValue(path, out asset)) loaded[path] = asset = read(path);
+			return asset;
+		}
+
+		private static Object read(string path) {
 			string folder = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));
 			string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, Path.GetFileName(path) + ".*") : new string[0];
 			if(files.Length == 0) return null;
