@@ -52,7 +52,7 @@ namespace UnityEngine {
 			if(activeInHierarchy) awake();
 		}
 
-		private void awake() {
+		internal void awake() {
 			foreach(Component c in components.ToArray()) c.awake();
 			foreach(Transform child in transform.children.ToArray()) {
 				if(child.gameObject.activeSelf) child.gameObject.awake();
@@ -183,7 +183,7 @@ namespace UnityEngine {
 			if(parent != null) parent.children.Remove(this);
 			parent = newParent;
 			if(parent != null) parent.children.Add(this);
-			if(gameObject.activeInHierarchy) gameObject.SetActive(true);
+			if(gameObject.activeInHierarchy) gameObject.awake();
 		}
 
 		public void SetAsLastSibling() {
