@@ -10,7 +10,11 @@ public class SecurityPlayerPrefs {
 	public static string GetString(string key, string defaultValue) {
 		try {
 			byte[] data = System.Convert.FromBase64String(PlayerPrefs.GetString(hash(key), string.Empty));
-			string value = Encoding.UTF8.GetString(cipher().DecryptCbc(data[16..], data[..16]));
+			Aes aes = cipher();
+			byte[] iv = new byte[16];
+			System.Array.Copy(data, iv, 16);
+			aes.IV = iv;
+			string value = Encoding.UTF8.GetString(aes.CreateDecryptor().TransformFinalBlock(data, 16, data.Length - 16));
 			if(value.StartsWith(key + ":")) return value.Substring(key.Length + 1);
 		}
 		catch(System.Exception) {
@@ -19,9 +23,14 @@ public class SecurityPlayerPrefs {
 	}
 
 	public static void SetString(string key, string value) {
-		byte[] iv = RandomNumberGenerator.GetBytes(16);
-		byte[] data = cipher().EncryptCbc(Encoding.UTF8.GetBytes(key + ":" + value), iv);
-		PlayerPrefs.SetString(hash(key), System.Convert.ToBase64String([.. iv, .. data]));
+		Aes aes = cipher();
+		aes.GenerateIV();
+		byte[] plain = Encoding.UTF8.GetBytes(key + ":" + value);
+		byte[] encrypted = aes.CreateEncryptor().TransformFinalBlock(plain, 0, plain.Length);
+		byte[] data = new byte[aes.IV.Length + encrypted.Length];
+		System.Array.Copy(aes.IV, data, aes.IV.Length);
+		System.Array.Copy(encrypted, 0, data, aes.IV.Length, encrypted.Length);
+		PlayerPrefs.SetString(hash(key), System.Convert.ToBase64String(data));
 	}
 
 	public static int GetInt(string key, int defaultValue) {
@@ -34,12 +43,18 @@ public class SecurityPlayerPrefs {
 	}
 
 	private static string hash(string key) {
-		return System.Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(SECRET + key)));
+		return System.BitConverter.ToString(sha256(SECRET + key)).Replace("-", "");
 	}
 
 	private static Aes cipher() {
 		Aes aes = Aes.Create();
-		aes.Key = SHA256.HashData(Encoding.UTF8.GetBytes(SECRET));
+		aes.Key = sha256(SECRET);
 		return aes;
+	}
+
+	private static byte[] sha256(string text) {
+		using(SHA256 sha = SHA256.Create()) {
+			return sha.ComputeHash(Encoding.UTF8.GetBytes(text));
+		}
 	}
 }
