@@ -18,7 +18,7 @@ public class Effect : MonoBehaviour {
 
 	// Method
 	public void RunEffect(float period = 2f, int times = 1, float start = 0.1f, float bound = 1f) {
-		base_color = gameObject.GetComponent<Image> ().color;
+		if (!isRunningEffect) base_color = gameObject.GetComponent<Image> ().color;
 
 		_period = period;
 		_times = times;
@@ -67,7 +67,7 @@ public class Effect : MonoBehaviour {
 			// Half the period rises, half falls: with period 2, start 0.1, bound 1, opacity
 			// reaches 1 at timer 1 and returns to 0.1 at 2.
 			float opacity = _start + (_bound - _start) * Mathf.PingPong(timer/(_period/2f), 1f);
-			gameObject.GetComponent<Image> ().color = new Color (1f, 1f, 1f, opacity);
+			gameObject.GetComponent<Image> ().color = new Color (base_color.r, base_color.g, base_color.b, opacity);
 		} else if (isRunningPop) {
 			timer += Time.deltaTime;
 			float scale = _start + (_bound - _start) * Mathf.PingPong(timer/(_period/2f), 1f);

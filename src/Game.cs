@@ -1237,7 +1237,7 @@ public class Game : MonoBehaviour {
 		
 		if(reel < 2) {
 			int time = Random.Range(5, 8);
-			if(reel == 1 && time == 2 && reel_item[machine][0][paylines[0][0]] == 1 && reel_item[machine][1][paylines[0][1]] == 1) {
+			if(reel == 1 && reel_item[machine][0][paylines[0][0]] == 1 && reel_item[machine][1][paylines[0][1]] == 1) {
 				time += Random.Range(20,30);
 			}
 			GameObject.Find("Reel_"+machine+"_"+(reel+1)).GetComponent<Reel>().stopReel(0.03f * (time + d1), reel_index[machine][(reel+1)]);
@@ -1563,11 +1563,12 @@ public class Game : MonoBehaviour {
 		// Wait for the page to fetch
 		WWW www = new WWW(imageUrl);
 		yield return www;
+		if(!string.IsNullOrEmpty(www.error)) yield break;
 		Texture2D texture = www.texture;
 		
 		string[] urlArray = imageUrl.Split(new char[] {'/'});
 		string fileName = urlArray[urlArray.Length -1];
-		string suffix = fileName.Substring(fileName.Length - 3).ToLower();
+		string suffix = fileName.Substring(Mathf.Max(0, fileName.Length - 3)).ToLower();
 		string filePath = Application.temporaryCachePath +  "/" + fileName;
 		
 		byte[] bytes = (suffix.Equals("png")) ? texture.EncodeToPNG() : texture.EncodeToJPG();
@@ -1915,7 +1916,11 @@ public class Game : MonoBehaviour {
 
 	private void onReview() {
 		playSound(buttonSound, 1f, 0f);
+#if UNITY_IOS
+		Application.OpenURL(REVIEW_URL_IOS);
+#else
 		Application.OpenURL(REVIEW_URL_ANDROID);
+#endif
 	}
 	
 	private void onChangeSoundSetting() {
