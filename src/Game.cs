@@ -1035,9 +1035,9 @@ public class Game : MonoBehaviour {
 				lucky_timer = Random.Range(7,15);
 			}
 		}
-		int random_adjust = AD_REWARD;
+		int random_adjust = 30;
 		if(lucky_timer > 0) {
-			random_adjust += HOURLY_REWARD;
+			random_adjust += 50;
 			lucky_timer--;
 		}
 		
@@ -1049,7 +1049,7 @@ public class Game : MonoBehaviour {
 			for(int j=0; j<REEL_SIZE; j++) GetItem(i, j);
 			GetWin(i);
 
-			if(win_machine[i] > _bet * 10 && random_adjust < HOURLY_REWARD && Random.Range(0,100) < 100 - random_adjust) {
+			if(win_machine[i] > _bet * 10 && random_adjust < 50 && Random.Range(0,100) < 100 - random_adjust) {
 				int k = Random.Range(0,3);
 				Debug.Log("Change "+(k+1)+ "th reel" );
 				int winning_symbol = reel_item[i][k][1 - reel_adjust[i][k]];
@@ -1135,12 +1135,12 @@ public class Game : MonoBehaviour {
 			}
 			else if ((symbol[0] == 2 || symbol[0] == 3 || symbol[0] == 4 || symbol[0] == 1) &&  (symbol[1] == 2 || symbol[1] == 3 || symbol[1] == 4 || symbol[1] == 1)
 			         &&  (symbol[2] == 2 || symbol[2] == 3 || symbol[2] == 4 || symbol[2] == 1)) {
-				prize = HOURLY_REWARD * _bet;
+				prize = 50 * _bet;
 				type = 6;
 				position = new int[] {1,1,1};
 			}
 			else if ((symbol[0] / 10 == 7 || symbol[0] == 1) && (symbol[1] / 10 == 6 || symbol[1] == 1) && (symbol[2] / 10 == 5 || symbol[2] == 1)) {
-				prize = HOURLY_REWARD * _bet;
+				prize = 50 * _bet;
 				type = 7;
 				position = new int[] {1,1,1};
 			}
@@ -1392,7 +1392,7 @@ public class Game : MonoBehaviour {
 			}
 
 			int rand = Random.Range(0,100);
-            if ((rand < 5) || (rand < 10 && _win >= HOURLY_REWARD)) {
+            if ((rand < 5) || (rand < 10 && _win >= 50)) {
                 if (!isReview && spin_count > 30) {
 #if UNITY_ANDROID
                     ShowConfirm("Review 'Texass 777'", "Are your enjoying 'Texass 777'? Please rate and review 'Texass 777'!", "REVIEW", "LATER", "Review");
@@ -1405,7 +1405,7 @@ public class Game : MonoBehaviour {
                     return;
                 }
             }
-			if(_win >= HOURLY_REWARD && Random.Range(0,100) < AD_REWARD && !isNoAD) {			
+			if(_win >= 50 && Random.Range(0,100) < 30 && !isNoAD) {			
 				GoogleMobileAdsScript script = (this.gameObject).GetComponent("GoogleMobileAdsScript") as GoogleMobileAdsScript;
 				if(script.isActiveAndEnabled) {
 					script.ShowInterstitial();
