@@ -727,7 +727,7 @@ public class Game : MonoBehaviour {
 		// Reel
 		//
 		for(int c=0; c<MACHINE; c++){
-			for(int i=0; i<3; i++){
+			for(int i=0; i<REEL_SIZE; i++){
 				GameObject reelBG = new GameObject("Panel");
 				reelBG.AddComponent<RectMask2D>();
 				reelBG.AddComponent<Image>().sprite = (Resources.Load<Sprite>("Images/reel"));
@@ -753,7 +753,7 @@ public class Game : MonoBehaviour {
 				reelFrame.transform.localPosition = new Vector3((i-1) * 195, -100+(260 * c), 0);
 			}
 			
-			for(int i=0; i<3; i++){
+			for(int i=0; i<REEL_SIZE; i++){
 				GameObject reelEffect = new GameObject("ReelEffect_"+c+"_"+i);
 				reelEffect.AddComponent<Image>().sprite = (Resources.Load<Sprite>("Images/reel_effect"));
 				reelEffect.GetComponent<Image>().type = Image.Type.Sliced;
@@ -1050,7 +1050,7 @@ public class Game : MonoBehaviour {
 			GetWin(i);
 
 			if(win_machine[i] > _bet * 10 && random_adjust < 50 && Random.Range(0,100) < 100 - random_adjust) {
-				int k = Random.Range(0,3);
+				int k = Random.Range(0,REEL_SIZE);
 				Debug.Log("Change "+(k+1)+ "th reel" );
 				int winning_symbol = reel_item[i][k][1 - reel_adjust[i][k]];
 				if(winning_symbol > 10  && winning_symbol % 10 == 3 ) {
@@ -1266,7 +1266,7 @@ public class Game : MonoBehaviour {
 	}
 	
 	private IEnumerator adjustReel(int machine, int tag) {
-		if(tag < 3) {
+		if(tag < REEL_SIZE) {
 			if(reel_adjust[machine][tag] < 0) {
 				playSound(adjustSound, 1f, 0f);
 				GameObject.Find("Reel_"+machine+"_"+tag).GetComponent<Reel>().startAdjust(reel_adjust[machine][tag]);
@@ -1365,7 +1365,7 @@ public class Game : MonoBehaviour {
 	private IEnumerator runLineEffect(int machine, int payline) {
 		if(isRunLineEffect){
 			if(win_position[machine][payline][0] > -1 || win_position[machine][payline][1] > -1 || win_position[machine][payline][2] > -1) {
-				for(int i=0; i<3; i++){
+				for(int i=0; i<REEL_SIZE; i++){
 					if(win_position[machine][payline][i] > -1){
 						GameObject.Find("Reel_"+machine+"_"+ i).GetComponent<Reel>().runEffect(paylines[payline][i]-1+win_position[machine][payline][i]-1);
 					}
@@ -1997,7 +1997,7 @@ public class Game : MonoBehaviour {
 	//
 	void Update(){
 		if(!isHourly || !isDaily || !isAdTimed) {
-			if(ticks / 10000000 < System.DateTime.UtcNow.Ticks / 10000000) {
+			if(ticks / System.TimeSpan.TicksPerSecond < System.DateTime.UtcNow.Ticks / System.TimeSpan.TicksPerSecond) {
 				updateTimer();
 			}
 		}
