@@ -334,7 +334,7 @@ public class Game : MonoBehaviour {
 		popup.transform.localPosition = Vector3.zero;
 
 		GameObject close = new GameObject();
-		close.AddComponent<Image>().sprite = (Resources.Load<Sprite>("Images/bt_close") as Sprite);
+		close.AddComponent<Image>().sprite = (Resources.Load<Sprite>("Images/bt_close"));
 		close.GetComponent<Image>().SetNativeSize();
 		close.AddComponent<Button>().image = close.GetComponent<Image>();
 		close.GetComponent<Button>().onClick.AddListener(() => { closeFreeCredits(); });
@@ -575,7 +575,7 @@ public class Game : MonoBehaviour {
 		popup.transform.localPosition = Vector3.zero;
 
 		GameObject close = new GameObject();
-		close.AddComponent<Image>().sprite = (Resources.Load<Sprite>("Images/bt_close") as Sprite);
+		close.AddComponent<Image>().sprite = (Resources.Load<Sprite>("Images/bt_close"));
 		close.GetComponent<Image>().SetNativeSize();
 		close.AddComponent<Button>().image = close.GetComponent<Image>();
 		close.GetComponent<Button>().onClick.AddListener(() => { closeSetting(); });
@@ -664,7 +664,7 @@ public class Game : MonoBehaviour {
 		for(int i=0; i<5; i++)
 		{
 			GameObject star = new GameObject();
-			star.AddComponent<Image>().sprite = (Resources.Load<Sprite>("Images/star") as Sprite);
+			star.AddComponent<Image>().sprite = (Resources.Load<Sprite>("Images/star"));
 			star.GetComponent<Image>().SetNativeSize ();
 			star.transform.localPosition = new Vector3((2-i)*50, -160, 0); 
 			star.transform.SetParent(popup.transform, false);
@@ -708,7 +708,7 @@ public class Game : MonoBehaviour {
 		background.transform.localPosition = new Vector3 (0, 0, 0);
 
 		GameObject bg = new GameObject();
-		bg.AddComponent<Image>().sprite = (Resources.Load<Sprite>("Images/bg") as Sprite);
+		bg.AddComponent<Image>().sprite = (Resources.Load<Sprite>("Images/bg"));
 		bg.GetComponent<Image>().SetNativeSize();
 		bg.transform.SetParent(background.transform, false);
 		bg.transform.localPosition = new Vector3(0, 0, 0);
@@ -716,7 +716,7 @@ public class Game : MonoBehaviour {
 		GameObject optionObject = new GameObject();
 		Button optionButton = optionObject.AddComponent<Button>();
 		Image optionImage = optionObject.AddComponent<Image>();
-		optionImage.sprite = (Resources.Load<Sprite>("Images/bt_setting") as Sprite);
+		optionImage.sprite = (Resources.Load<Sprite>("Images/bt_setting"));
 		optionImage.SetNativeSize();
 		optionButton.image = optionImage;
 		optionObject.transform.localPosition = new Vector3(W_WIDTH/2 - 35, W_HEIGHT/2 - 35, 0);
@@ -844,7 +844,7 @@ public class Game : MonoBehaviour {
 
 			winNumber = new GameObject();
 			winNumber.AddComponent<Text>().font = (Resources.Load(NUMBER_FONT) as Font);
-			winNumber.GetComponent<Text>().text = string.Empty + string.Format("{0:#,###0}", _win);
+			winNumber.GetComponent<Text>().text = string.Format("{0:#,###0}", _win);
 			winNumber.GetComponent<Text>().alignment = TextAnchor.MiddleRight;
 			winNumber.GetComponent<Text>().color = Color.red;
 			winNumber.GetComponent<Text>().fontSize = 45;
@@ -915,13 +915,13 @@ public class Game : MonoBehaviour {
 			GameObject spinObject = new GameObject();
 			Button spinButton = spinObject.AddComponent<Button>();
 			Image spinImage = spinObject.AddComponent<Image>();
-			spinImage.sprite = (Resources.Load<Sprite>("Images/bt_spin") as Sprite);
+			spinImage.sprite = (Resources.Load<Sprite>("Images/bt_spin"));
 			spinImage.SetNativeSize();
 			spinButton.image = spinImage;
 			spinButton.transition = Selectable.Transition.SpriteSwap;
 			
 			SpriteState st = new SpriteState();
-			st.pressedSprite = Resources.Load<Sprite>("Images/bt_spin_on") as Sprite;
+			st.pressedSprite = Resources.Load<Sprite>("Images/bt_spin_on");
 			spinButton.spriteState = st;
 			
 			spinObject.transform.localPosition = new Vector3(220, -400, 0);
@@ -931,13 +931,13 @@ public class Game : MonoBehaviour {
 			GameObject maxObject = new GameObject();
 			Button maxButton = maxObject.AddComponent<Button>();
 			Image maxImage = maxObject.AddComponent<Image>();
-			maxImage.sprite = (Resources.Load<Sprite>("Images/bt_betmax") as Sprite);
+			maxImage.sprite = (Resources.Load<Sprite>("Images/bt_betmax"));
 			maxImage.SetNativeSize();
 			maxButton.image = maxImage;
 			maxButton.transition = Selectable.Transition.SpriteSwap;
 			
 			st = new SpriteState();
-			st.pressedSprite = Resources.Load<Sprite>("Images/bt_betmax_on") as Sprite;
+			st.pressedSprite = Resources.Load<Sprite>("Images/bt_betmax_on");
 			maxButton.spriteState = st;
 			
 			maxObject.transform.localPosition = new Vector3(100, -400, 0);
@@ -947,13 +947,13 @@ public class Game : MonoBehaviour {
 			GameObject betObject = new GameObject();
 			Button betButton = betObject.AddComponent<Button>();
 			Image betImage = betObject.AddComponent<Image>();
-			betImage.sprite = (Resources.Load<Sprite>("Images/bt_betone") as Sprite);
+			betImage.sprite = (Resources.Load<Sprite>("Images/bt_betone"));
 			betImage.SetNativeSize();
 			betButton.image = betImage;
 			betButton.transition = Selectable.Transition.SpriteSwap;
 			
 			st = new SpriteState();
-			st.pressedSprite = Resources.Load<Sprite>("Images/bt_betone_on") as Sprite;
+			st.pressedSprite = Resources.Load<Sprite>("Images/bt_betone_on");
 			betButton.spriteState = st;
 			
 			betObject.transform.localPosition = new Vector3(-10, -400, 0);
@@ -963,13 +963,13 @@ public class Game : MonoBehaviour {
 			GameObject leadObject = new GameObject();
 			Button leadButton = leadObject.AddComponent<Button>();
 			Image leadImage = leadObject.AddComponent<Image>();
-			leadImage.sprite = (Resources.Load<Sprite>("Images/bt_leader") as Sprite);
+			leadImage.sprite = (Resources.Load<Sprite>("Images/bt_leader"));
 			leadImage.SetNativeSize();
 			leadButton.image = leadImage;
 			leadButton.transition = Selectable.Transition.SpriteSwap;
 			
 			st = new SpriteState();
-			st.pressedSprite = Resources.Load<Sprite>("Images/bt_leader_on") as Sprite;
+			st.pressedSprite = Resources.Load<Sprite>("Images/bt_leader_on");
 			leadButton.spriteState = st;
 			
 			leadObject.transform.localPosition = new Vector3(-120, -400, 0);
@@ -979,13 +979,13 @@ public class Game : MonoBehaviour {
 			freeCredit = new GameObject();
 			Button freeButton = freeCredit.AddComponent<Button>();
 			Image freeImage = freeCredit.AddComponent<Image>();
-			freeImage.sprite = (Resources.Load<Sprite>("Images/bt_free") as Sprite);
+			freeImage.sprite = (Resources.Load<Sprite>("Images/bt_free"));
 			freeImage.SetNativeSize();
 			freeButton.image = freeImage;
 			freeButton.transition = Selectable.Transition.SpriteSwap;
 			
 			st = new SpriteState();
-			st.pressedSprite = Resources.Load<Sprite>("Images/bt_free_on") as Sprite;
+			st.pressedSprite = Resources.Load<Sprite>("Images/bt_free_on");
 			freeButton.spriteState = st;
 			
 			freeCredit.transform.localPosition = new Vector3(-230, -400, 0);
@@ -1017,7 +1017,7 @@ public class Game : MonoBehaviour {
 		identicals.Clear();
 
 		creditNumber_game.GetComponent<Number>().SetNumber(_credit);
-		winNumber.GetComponent<Text>().text = string.Empty + string.Format("{0:#,###0}", _win);
+		winNumber.GetComponent<Text>().text = string.Format("{0:#,###0}", _win);
 
 		//
 		// rig the game
@@ -1220,7 +1220,7 @@ public class Game : MonoBehaviour {
 
 		for(int j=0; j<MACHINE; j++) {
 			for(int i=0; i<REEL_SIZE; i++){
-				GameObject reel = (GameObject)GameObject.Find("Reel_"+j+"_"+i);	
+				GameObject reel = GameObject.Find("Reel_"+j+"_"+i);	
 				reel.GetComponent<Reel>().spinReel (0.2f * i);
 				reel_status[j][i] = 1;
 			}
@@ -1353,7 +1353,7 @@ public class Game : MonoBehaviour {
 			//Text.
 			if(!text.Equals(string.Empty)) {
 				GameObject BigPositive = new GameObject();
-				BigPositive.AddComponent<Image>().sprite = (Resources.Load<Sprite>(text) as Sprite);
+				BigPositive.AddComponent<Image>().sprite = (Resources.Load<Sprite>(text));
 				BigPositive.GetComponent<Image>().SetNativeSize();
 				BigPositive.transform.SetParent(gameView.transform, false);
 				BigPositive.transform.localScale = Vector3.zero;
@@ -1419,7 +1419,7 @@ public class Game : MonoBehaviour {
 		
 		creditNumber_game.GetComponent<Number>().SetNumberWithAnimation(_credit);
 		
-		winNumber.GetComponent<Text>().text = string.Empty + string.Format("{0:#,###0}", _win);
+		winNumber.GetComponent<Text>().text = string.Format("{0:#,###0}", _win);
 		
 		SecurityPlayerPrefs.SetInt("Credit", _credit);
 		SecurityPlayerPrefs.SetInt("Bet", _bet);
@@ -1958,7 +1958,7 @@ public class Game : MonoBehaviour {
 			}
 			else {
 				System.TimeSpan span = new System.TimeSpan(hourly.Ticks-ticks);
-				hourlyText.text = string.Empty + span.ToString().Substring(0, 8);
+				hourlyText.text = span.ToString().Substring(0, 8);
 			}
 		}
 		
@@ -1973,7 +1973,7 @@ public class Game : MonoBehaviour {
 			}
 			else {
 				System.TimeSpan span = new System.TimeSpan(daily.Ticks-ticks);
-				dailyText.text = string.Empty + span.ToString().Substring(0, 8);
+				dailyText.text = span.ToString().Substring(0, 8);
 			}
 		}
 		
