@@ -54,7 +54,7 @@ public class Blink : MonoBehaviour, IPointerDownHandler, IPointerUpHandler {
 		isPaused = true;
 	}
 
-	public void resumeBlick() {
+	public void resumeBlink() {
 		isPaused = false;
 	}
 
@@ -63,7 +63,7 @@ public class Blink : MonoBehaviour, IPointerDownHandler, IPointerUpHandler {
 	}
 
 	public void OnPointerUp (PointerEventData data) {
-		resumeBlick ();
+		resumeBlink ();
 	}
 
 }

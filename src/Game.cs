@@ -1231,8 +1231,8 @@ public class Game : MonoBehaviour {
 	}
 	
 	private void onReelBroke(int value) {
-		int d1 = value / 100;
-		int machine = (value - d1*100) / 10;
+		int steps = value / 100;
+		int machine = (value - steps*100) / 10;
 		int reel = value % 10;
 		
 		if(reel < 2) {
@@ -1240,7 +1240,7 @@ public class Game : MonoBehaviour {
 			if(reel == 1 && reel_item[machine][0][paylines[0][0]] == 1 && reel_item[machine][1][paylines[0][1]] == 1) {
 				time += Random.Range(20,30);
 			}
-			GameObject.Find("Reel_"+machine+"_"+(reel+1)).GetComponent<Reel>().stopReel(0.03f * (time + d1), reel_index[machine][(reel+1)]);
+			GameObject.Find("Reel_"+machine+"_"+(reel+1)).GetComponent<Reel>().stopReel(0.03f * (time + steps), reel_index[machine][(reel+1)]);
 		}
 	}
 	
@@ -1635,13 +1635,13 @@ public class Game : MonoBehaviour {
 	}
 	
 	// sfx
-	private void playSound(AudioClip clip, float volumn = 1f, float delay = 0f) {
+	private void playSound(AudioClip clip, float volume = 1f, float delay = 0f) {
 		if(isSound) {
 			if(delay > 0f) {
 				audioSource.clip = clip;
 				audioSource.PlayDelayed(delay);
 			} else {
-				audioSource.PlayOneShot(clip, volumn);
+				audioSource.PlayOneShot(clip, volume);
 			}
 		}
 	}
@@ -1954,7 +1954,7 @@ public class Game : MonoBehaviour {
 				isHourly = true;
 				GameObject.Find("HourlyObject").GetComponent<Button>().interactable = true;
 				
-				freeCredit.GetComponent<Blink>().resumeBlick();
+				freeCredit.GetComponent<Blink>().resumeBlink();
 			}
 			else {
 				System.TimeSpan span = new System.TimeSpan(hourly.Ticks-ticks);
@@ -1969,7 +1969,7 @@ public class Game : MonoBehaviour {
 				isDaily = true;
 				GameObject.Find("DailyObject").GetComponent<Button>().interactable = true;
 				
-				freeCredit.GetComponent<Blink>().resumeBlick();
+				freeCredit.GetComponent<Blink>().resumeBlink();
 			}
 			else {
 				System.TimeSpan span = new System.TimeSpan(daily.Ticks-ticks);
@@ -1982,7 +1982,7 @@ public class Game : MonoBehaviour {
 				adText.enabled = false;
 				adWatchText.enabled = true;
 				GameObject.Find("RewardAds").GetComponent<Button>().interactable = true;
-				freeCredit.GetComponent<Blink>().resumeBlick();
+				freeCredit.GetComponent<Blink>().resumeBlink();
 				isAdTimed = true;
 			}
 			else {
