@@ -52,7 +52,7 @@ public class Effect : MonoBehaviour {
 	public void StopPop() {
 		// Scale 0 hides the object for the rest of this frame, since Destroy takes effect at frame
 		// end.
-		gameObject.transform.localScale = Vector3.one * 0f;
+		gameObject.transform.localScale = Vector3.zero;
 		Destroy (gameObject); // destory if completed
 
 		timer = 0f;
